@@ -13,6 +13,7 @@ public class RetrieveDataFromServer : MonoBehaviour {
 
 	//Download
 	private WebClient client;
+	public string NewsFeedURL = "http://newsfeed.example/raw/NewsFeed.xml";
 	public string[] NewsFeedImage;
 	public GameObject Download;
 	
@@ -65,7 +66,7 @@ public class RetrieveDataFromServer : MonoBehaviour {
 	
 	private IEnumerator NewsFeedDownload ()
 	{
-		WWW www = new WWW("http://newsfeed.example/raw/NewsFeed.xml");
+		WWW www = new WWW(NewsFeedURL);
 		while (!www.isDone)
 		{
 			progress = (www.progress * 100).ToString() + "%";

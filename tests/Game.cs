@@ -1,0 +1,57 @@
+using System;
+using System.IO;
+using GooglePlayGames;
+using UnityEngine;
+using UnityStandardAssets.CrossPlatformInput;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Runs the game as the start joins it: from a fresh process state, through the main menu, into the scene asked for.
+/// </summary>
+public static class Game
+{
+	static Game ()
+	{
+		Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
+	}
+
+	public static void Open (string Scene, string NewsFeed = "http://127.0.0.1:9/")
+	{
+		PlayerPrefs.DeleteAll();
+		Time.timeScale = 1;
+		Application.isPlaying = true;
+		PlayGamesPlatform.Instance = null;
+		PlayGamesPlatform.SignInAnswer = true;
+		UnityEngine.Random.InitState(1);
+		foreach (string Axis in new string[] { "Horizontal", "Vertical", "HorizontalCam", "VerticalCam" })
+		{
+			CrossPlatformInputManager.SetAxis(Axis, 0);
+		}
+		Environment.SetEnvironmentVariable("NEWS_FEED_URL", NewsFeed);
+		Scenes.Open("MainMenu");
+		if (Scene != "MainMenu")
+		{
+			Scenes.Open(Scene);
+		}
+	}
+
+	public static void Run (float Seconds)
+	{
+		for (int Frame = (int)Math.Round(Seconds / Scenes.FrameLength); Frame > 0; Frame--)
+		{
+			Loop.Frame(Scenes.FrameLength);
+		}
+	}
+
+	public static T Find<T> (string Name) where T : Component
+	{
+		return GameObject.Find(Name).GetComponent<T>();
+	}
+
+	public static string Text (string Name)
+	{
+		return Find<UnityEngine.UI.Text>(Name).text;
+	}
+}
