@@ -92,7 +92,7 @@ public static class Program
 			}
 			if (Picture != null)
 			{
-				Line += " sprite=" + (Picture.sprite == null ? "none" : Picture.sprite.name) + (Picture.enabled ? "" : " hidden");
+				Line += " sprite=" + (Picture.sprite == null ? "none" : Picture.sprite.name ?? Picture.sprite.rect.width + "x" + Picture.sprite.rect.height) + (Picture.enabled ? "" : " hidden");
 			}
 			Console.WriteLine(Line);
 		}

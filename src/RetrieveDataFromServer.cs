@@ -217,10 +217,10 @@ public class RetrieveDataFromServer : MonoBehaviour {
 		
 		
 		//Tab3
-		Sprite T3 = Sprite.Create (www3.texture, ImageRect, ImageVector, 100);
+		Sprite T3 = Sprite.Create (www3.texture, new Rect (0,0,www3.texture.width,www3.texture.height), ImageVector, 100);
 		
 		//Tab4
-		Sprite T4 = Sprite.Create (www4.texture, ImageRect, ImageVector, 100);
+		Sprite T4 = Sprite.Create (www4.texture, new Rect (0,0,www4.texture.width,www4.texture.height), ImageVector, 100);
 
 		ImageTab2.sprite = T2;
 		ImageTab3.sprite = T3;

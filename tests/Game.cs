@@ -17,13 +17,13 @@ public static class Game
 		Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
 	}
 
-	public static void Open (string Scene, string NewsFeed = "http://127.0.0.1:9/")
+	public static void Open (string Scene, string NewsFeed = "http://127.0.0.1:9/", bool SignedIn = true)
 	{
 		PlayerPrefs.DeleteAll();
 		Time.timeScale = 1;
 		Application.isPlaying = true;
 		PlayGamesPlatform.Instance = null;
-		PlayGamesPlatform.SignInAnswer = true;
+		PlayGamesPlatform.SignInAnswer = SignedIn;
 		UnityEngine.Random.InitState(1);
 		foreach (string Axis in new string[] { "Horizontal", "Vertical", "HorizontalCam", "VerticalCam" })
 		{
