@@ -45,6 +45,27 @@ public static class Game
 		}
 	}
 
+	/// <summary>
+	/// Turns the player with the aim stick toward the way (x, z), and runs a frame.
+	/// </summary>
+	public static void Face (float x, float z)
+	{
+		CrossPlatformInputManager.SetAxis("HorizontalCam", -x);
+		CrossPlatformInputManager.SetAxis("VerticalCam", -z);
+		Run(Scenes.FrameLength);
+	}
+
+	/// <summary>
+	/// Brings the first zombie to z straight behind the player's start, and faces it.
+	/// </summary>
+	public static ZombieRegular FaceZombie (float z)
+	{
+		GameObject Zombie = GameObject.Find("ZombieRegular");
+		Zombie.transform.position = new Vector3(0, 0, z);
+		Face(0, -1);
+		return Zombie.GetComponent<ZombieRegular>();
+	}
+
 	public static T Find<T> (string Name) where T : Component
 	{
 		return GameObject.Find(Name).GetComponent<T>();

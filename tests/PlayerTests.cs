@@ -1,0 +1,270 @@
+using GooglePlayGames;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityStandardAssets.CrossPlatformInput;
+using Xunit;
+
+public class PlayerTests
+{
+	private static PlayerMovement Movement
+	{
+		get { return Game.Find<PlayerMovement>("[PlayerObject]"); }
+	}
+
+	private static PlayerShooting Gun
+	{
+		get { return Game.Find<PlayerShooting>("[PlayerObject]"); }
+	}
+
+	private static InventoryManager Inventory
+	{
+		get { return Game.Find<InventoryManager>("[PlayerObject]"); }
+	}
+
+	[Fact]
+	public void TheSticksWalkAndTurnThePlayerUnlessMovementIsOff ()
+	{
+		Game.Open("test");
+		Transform Model = GameObject.Find("[PlayerModel]").transform;
+		CrossPlatformInputManager.SetAxis("Vertical", 1);
+		Game.Run(1);
+		Assert.Equal(-5, Movement.transform.position.z, 1);
+		Assert.Equal(-1, Model.forward.z, 3);
+		Assert.True(Model.GetComponent<Animation>().IsPlaying("Player_Walk"));
+		Assert.False(Movement.AimButton.enabled);
+		Assert.True(Movement.WalkButton.enabled);
+		CrossPlatformInputManager.SetAxis("Vertical", 0);
+		Game.Face(1, 0);
+		Assert.Equal(1, Model.forward.x, 3);
+		Assert.False(Movement.WalkButton.enabled);
+		Movement.EnableMovement = false;
+		CrossPlatformInputManager.SetAxis("Vertical", 1);
+		Game.Run(0.5f);
+		Assert.Equal(-5, Movement.transform.position.z, 1);
+	}
+
+	[Fact]
+	public void TheAimTargetsWhatItFacesWithinReach ()
+	{
+		Game.Open("test");
+		ObjectPicker Picker = Game.Find<ObjectPicker>("[PlayerObject]");
+		Assert.Equal("Small Health Kit", Picker.Target.name);
+		Assert.True(Picker.PickButton.gameObject.activeSelf && Picker.PickButton.interactable && Movement.CursorItemObject.activeSelf);
+		Game.Face(1, 1);
+		Assert.Equal("Notice Board", Picker.Target.name);
+		Assert.Equal(ObjectPicker.ObjectTypeMode.Examinable, Picker.ObjectType);
+		Game.Face(0, -1);
+		Assert.Null(Picker.Target);
+		Assert.False(Picker.PickButton.gameObject.activeSelf || Movement.CursorObject.activeSelf || Movement.CursorItemObject.activeSelf);
+		ZombieRegular Zombie = Game.FaceZombie(-9.5f);
+		Assert.Same(Zombie.gameObject, Gun.Target);
+		Assert.True(Movement.CursorObject.activeSelf);
+		Gun.ChangeWeapon();
+		Game.Run(Scenes.FrameLength);
+		Assert.Null(Gun.Target);
+		Assert.Same(Zombie.gameObject, Game.FaceZombie(-2.5f).gameObject);
+		Assert.Same(Zombie.gameObject, Gun.Target);
+	}
+
+	[Fact]
+	public void DamageStunsForHalfASecond ()
+	{
+		Game.Open("test");
+		Movement.TakeDamage(7);
+		Assert.Equal(13, Movement.HP);
+		Assert.True(Game.Find<AudioSource>("[MaleGrunt1]").isPlaying);
+		Assert.False(Movement.EnableMovement || Movement.EnableRotation);
+		Game.Run(0.4f);
+		Assert.False(Movement.EnableMovement || Movement.EnableRotation);
+		Game.Run(0.2f);
+		Assert.True(Movement.EnableMovement && Movement.EnableRotation);
+	}
+
+	[Theory]
+	[InlineData(25, 20, "FINE", 1)]
+	[InlineData(14, 14, "FINE", 1)]
+	[InlineData(13, 13, "CAUTION", 0.95f)]
+	[InlineData(9, 9, "CAUTION", 0.95f)]
+	[InlineData(8, 8, "DANGER", 0.5f)]
+	public void HealthIsCappedAt20AndBandedByStatus (int HP, int Kept, string Status, float Green)
+	{
+		Game.Open("test");
+		Movement.HP = HP;
+		Movement.UpdateHealth();
+		Assert.Equal(Kept, Movement.HP);
+		Assert.Equal(Status, Movement.HPText.text);
+		Assert.Equal(Green, Movement.HPText.color.g);
+	}
+
+	[Fact]
+	public void DeathInStoryModeGoesBackToTheMenu ()
+	{
+		Game.Open("test");
+		Movement.TakeDamage(20);
+		Game.Run(Scenes.FrameLength);
+		Assert.Equal("MainMenu", SceneManager.GetActiveScene().name);
+	}
+
+	[Theory]
+	[InlineData("Arcade")]
+	[InlineData("BigZombie")]
+	public void DeathOnAWaveMapShowsThatModesScoreboard (string Map)
+	{
+		Game.Open(Map);
+		dynamic Mode = GameObject.Find("[" + Map + "ModeManager]").GetComponent<MonoBehaviour>();
+		Mode.TotalPoints = 300;
+		Mode.ZombiesKilled = 2;
+		Movement.TakeDamage(20);
+		Game.Run(Scenes.FrameLength);
+		Assert.Equal(0, Time.timeScale);
+		Assert.Equal("300 Points", Game.Text("TotalPoints"));
+		Assert.Equal("2 Zombies Killed", Game.Text("ZombiesKilled"));
+	}
+
+	[Fact]
+	public void ShootSpendsABulletOnTheTargetAndWaitsTheCadency ()
+	{
+		Game.Open("test");
+		ZombieRegular Zombie = Game.FaceZombie(-8);
+		Gun.Shoot();
+		Assert.Equal("| | |", Game.Text("BulletText"));
+		Assert.Equal(2, Zombie.HP);
+		Assert.True(Game.Find<AudioSource>("[Gun]").isPlaying);
+		Assert.False(Gun.ShootButton.interactable);
+		Gun.Shoot();
+		Assert.Equal(3, Gun.Bullets);
+		Game.Run(0.6f);
+		Assert.True(Gun.ShootButton.interactable);
+		Gun.Shoot();
+		Assert.Equal(1, Zombie.HP);
+	}
+
+	[Fact]
+	public void ReloadTakesWhatTheChargerLacksOrAllThereIs ()
+	{
+		Game.Open("test");
+		Gun.Bullets = 4;
+		Gun.ReloadGun();
+		Assert.False(Gun.ReloadTime);
+		Gun.Bullets = 1;
+		Gun.ReloadGun();
+		Assert.Equal("[Reloading]", Game.Text("BulletText"));
+		Game.Run(1.6f);
+		Assert.Equal(4, Gun.Bullets);
+		Assert.Equal("9", Game.Text("BulletLoadsText"));
+		Inventory.RemoveItem(1, 7);
+		Gun.Bullets = 0;
+		Gun.UpdateBullets();
+		Assert.False(Gun.ShootButton.interactable);
+		Assert.True(Gun.ReloadButton.interactable && Gun.ChangeWeaponButton.interactable);
+		Gun.Shoot();
+		Assert.True(Gun.ReloadTime);
+		Game.Run(1.6f);
+		Assert.Equal(2, Gun.Bullets);
+		Assert.Equal("0", Game.Text("BulletLoadsText"));
+	}
+
+	[Fact]
+	public void TheKnifeHitsWithinReachAndIsAllThatIsLeftWithoutAmmo ()
+	{
+		Game.Open("test");
+		Gun.ChangeWeapon();
+		Assert.Equal(1, Gun.GunID);
+		Assert.False(Gun.ReloadButton.interactable);
+		ZombieRegular Zombie = Game.FaceZombie(-2.5f);
+		Gun.DamageKnife = 2;
+		Gun.Shoot();
+		Assert.Equal(1, Zombie.HP);
+		Assert.True(Game.Find<AudioSource>("[Knife]").isPlaying);
+		Gun.ChangeWeapon();
+		Assert.Equal(0, Gun.GunID);
+		Assert.Null(Gun.Target);
+		Inventory.RemoveItem(1, 12);
+		Gun.Bullets = 0;
+		Gun.UpdateBullets();
+		Assert.Equal(1, Gun.GunID);
+		Assert.False(Gun.ChangeWeaponButton.interactable);
+	}
+
+	[Fact]
+	public void AZombieWithinItsRadiusChasesAndHitsOncePerCooldown ()
+	{
+		Game.Open("test");
+		GameObject Zombie = GameObject.Find("ZombieRegular");
+		Game.Run(0.5f);
+		Assert.Equal(-20, Zombie.transform.position.z);
+		Zombie.transform.position = new Vector3(0, 0, -3);
+		Game.Run(0.5f);
+		Assert.Equal(-2, Zombie.transform.position.z, 1);
+		Assert.Equal(20, Movement.HP);
+		Game.Run(0.5f);
+		Assert.Equal(18, Movement.HP);
+		Game.Run(0.5f);
+		Assert.Equal(18, Movement.HP);
+		Game.Run(0.4f);
+		Assert.Equal(16, Movement.HP);
+	}
+
+	[Fact]
+	public void AKilledZombieIsCountedScoredAndGone ()
+	{
+		Game.Open("Arcade");
+		Game.Run(2.1f);
+		ArcadeModeManager Mode = Game.Find<ArcadeModeManager>("[ArcadeModeManager]");
+		ZombieRegular Zombie = Object.FindObjectsOfType<ZombieRegular>()[0];
+		int Points = Mathf.FloorToInt(Zombie.HP * Zombie.GetComponent<NavMeshAgent>().speed * 25f);
+		Zombie.TakeDamage(0, Zombie.HP - 1);
+		Assert.Equal(1, Zombie.HP);
+		Zombie.TakeDamage(0, 1);
+		Assert.Equal("ZombieRegular[Dead] 0 False False", string.Join(" ", Zombie.name, Zombie.gameObject.layer, Zombie.AttackMode, Zombie.GetComponent<NavMeshAgent>().enabled));
+		Game.Run(1.6f);
+		Assert.Equal(1, Mode.ZombiesKilled);
+		Assert.Equal("1 Zombies Left", Game.Text("ZombiesLeftText"));
+		Assert.Equal(Points + " Points", Game.Text("PointsText"));
+		Assert.Null(GameObject.Find("ZombieRegular[Dead]"));
+	}
+
+	[Fact]
+	public void AZombieWithDropZombieLeavesAnItemBelowIt ()
+	{
+		Game.Open("test");
+		ZombieRegular Zombie = Game.FaceZombie(-8);
+		Zombie.TakeDamage(0, 3);
+		Game.Run(1.6f);
+		GameObject Dropped = GameObject.Find("9mm Ammo Box(Clone)");
+		Assert.Equal(Zombie.transform.position.y - 0.35f, Dropped.transform.position.y);
+		Assert.Equal("Item", Dropped.tag);
+	}
+
+	private static void Kill ()
+	{
+		((GameObject)Object.Instantiate(GameObject.Find("ZombieRegular"), new Vector3(0, 0, -30), Quaternion.identity)).GetComponent<ZombieRegular>().TakeDamage(0, 10);
+	}
+
+	[Fact]
+	public void KillTotalsReachTheLeaderboardAndEachMilestoneWhenSignedIn ()
+	{
+		Game.Open("test");
+		foreach (int Milestone in new int[] { 1, 10, 25, 50, 100, 250, 500 })
+		{
+			PlayerPrefs.SetInt("ZombieKillsTotal", Milestone - 1);
+			Kill();
+			Assert.Equal(Milestone, PlayerPrefs.GetInt("ZombieKillsTotal"));
+			Assert.Equal(Milestone, PlayGamesPlatform.Instance.Scores["LEADERBOARD_ZOMBIE_KILLS_ID"]);
+			Assert.Equal(100, PlayGamesPlatform.Instance.Progress[Milestone == 1 ? "ACHIEVEMENT_FIRST_KILL_ID" : "ACHIEVEMENT_" + Milestone + "_KILLS_ID"]);
+		}
+		Kill();
+		Assert.Equal(7, PlayGamesPlatform.Instance.Progress.Count);
+	}
+
+	[Fact]
+	public void KillsAreCountedButNotReportedWhenSignedOut ()
+	{
+		Game.Open("test", SignedIn: false);
+		Kill();
+		Kill();
+		Assert.Equal(2, PlayerPrefs.GetInt("ZombieKillsTotal"));
+		Assert.Empty(PlayGamesPlatform.Instance.Scores);
+		Assert.Empty(PlayGamesPlatform.Instance.Progress);
+	}
+}
