@@ -24,13 +24,13 @@ public class ScoreboardArcade : MonoBehaviour {
 			PlayerPrefs.SetInt ("MaxPointsInArcade", TotalPoints);
 			// A score is reported only when it is saved as the new best.
 			if (InitMenu.IsConnectedToGooglePlay == true) {
-				Social.ReportScore (TotalPoints, "YOUR_LEADERBOARD_ID", success => {
+				Social.ReportScore (TotalPoints, UndeadThreatResources.leaderboard_arcade_points_in_one_match, success => {
 				});
 			}
 		} else if (PlayerPrefs.GetInt ("MaxPointsInArcade") != 0 && TotalPoints > PlayerPrefs.GetInt ("MaxPointsInArcade")) {
 			PlayerPrefs.SetInt ("MaxPointsInArcade", TotalPoints);
 			if (InitMenu.IsConnectedToGooglePlay == true) {
-				Social.ReportScore (TotalPoints, "YOUR_LEADERBOARD_ID", success => {
+				Social.ReportScore (TotalPoints, UndeadThreatResources.leaderboard_arcade_points_in_one_match, success => {
 				});
 			}
 
