@@ -66,6 +66,21 @@ public static class Game
 		return Zombie.GetComponent<ZombieRegular>();
 	}
 
+	public static PlayerMovement Movement
+	{
+		get { return Find<PlayerMovement>("[PlayerObject]"); }
+	}
+
+	public static PlayerShooting Gun
+	{
+		get { return Find<PlayerShooting>("[PlayerObject]"); }
+	}
+
+	public static InventoryManager Inventory
+	{
+		get { return Find<InventoryManager>("[PlayerObject]"); }
+	}
+
 	public static T Find<T> (string Name) where T : Component
 	{
 		return GameObject.Find(Name).GetComponent<T>();

@@ -5,11 +5,6 @@ using Xunit;
 
 public class InventoryTests
 {
-	private static InventoryManager Inventory
-	{
-		get { return Game.Find<InventoryManager>("[PlayerObject]"); }
-	}
-
 	private static ObjectPicker Picker
 	{
 		get { return Game.Find<ObjectPicker>("[PlayerObject]"); }
@@ -22,17 +17,17 @@ public class InventoryTests
 
 	private static ItemProperties Slot (int Number)
 	{
-		return Inventory.SlotGameObject[Number - 1].GetComponent<ItemProperties>();
+		return Game.Inventory.SlotGameObject[Number - 1].GetComponent<ItemProperties>();
 	}
 
 	[Fact]
 	public void AmmoPastMaxStackGoesOnInTheNextSlotAndIsUsedFromTheLastSlotFirst ()
 	{
 		Game.Open("test");
-		Inventory.GetItem(1, 45);
-		Assert.Equal(57, Inventory.GetItemQuantity(1));
+		Game.Inventory.GetItem(1, 45);
+		Assert.Equal(57, Game.Inventory.GetItemQuantity(1));
 		Assert.Equal("50 7", Game.Text("Slot2") + " " + Game.Text("Slot3"));
-		Inventory.RemoveItem(1, 10);
+		Game.Inventory.RemoveItem(1, 10);
 		Assert.Equal("47 00", Game.Text("Slot2") + " " + Game.Text("Slot3"));
 	}
 
@@ -54,7 +49,7 @@ public class InventoryTests
 		Game.Run(1);
 		Game.Face(-1, 0);
 		Picker.PickupItem();
-		Assert.Equal(1, Inventory.GetItemQuantity(7));
+		Assert.Equal(1, Game.Inventory.GetItemQuantity(7));
 		Assert.Null(GameObject.Find("Library Key"));
 	}
 
@@ -64,21 +59,21 @@ public class InventoryTests
 		Game.Open("test");
 		for (int Free = 6; Free > 0; Free--)
 		{
-			Inventory.GetItem(6, 1);
+			Game.Inventory.GetItem(6, 1);
 		}
 		Game.Run(Scenes.FrameLength);
 		Assert.False(Picker.PickButton.interactable);
 		Picker.PickupItem();
 		Assert.NotNull(GameObject.Find("Small Health Kit"));
-		Assert.Equal(0, Inventory.GetItemQuantity(2));
+		Assert.Equal(0, Game.Inventory.GetItemQuantity(2));
 	}
 
 	[Fact]
 	public void AHealthKitsSlotOpensTheUseWindowAndUseHealsAndEmptiesIt ()
 	{
 		Game.Open("test");
-		Game.Find<PlayerMovement>("[PlayerObject]").HP = 10;
-		Inventory.GetItem(2, 1);
+		Game.Movement.HP = 10;
+		Game.Inventory.GetItem(2, 1);
 		InventoryIcons Use = Game.Find<InventoryIcons>("[UseWindow]");
 		Slot(1).UseItem();
 		Assert.False(Use.UseItemWindow.activeSelf);
@@ -86,7 +81,7 @@ public class InventoryTests
 		Assert.True(Use.UseItemWindow.activeSelf);
 		Assert.Equal("Small Health Kit Small Health Kit", Game.Text("ItemToUse") + " " + Game.Find<Image>("ItemIcon").sprite.name);
 		Use.Use();
-		Assert.Equal(14, Game.Find<PlayerMovement>("[PlayerObject]").HP);
+		Assert.Equal(14, Game.Movement.HP);
 		Assert.Equal("Empty 00", Slot(3).ItemSprite.sprite.name + " " + Game.Text("Slot3"));
 		Assert.False(Use.UseItemWindow.activeSelf);
 	}
@@ -98,11 +93,11 @@ public class InventoryTests
 	public void EachHealthKitHealsItsAmountUpTo20 (int ID, int HP, int Healed)
 	{
 		Game.Open("test");
-		Game.Find<PlayerMovement>("[PlayerObject]").HP = HP;
-		Inventory.GetItem(ID, 2);
-		Inventory.UseItem(ID);
-		Assert.Equal(Healed, Game.Find<PlayerMovement>("[PlayerObject]").HP);
-		Assert.Equal(1, Inventory.GetItemQuantity(ID));
+		Game.Movement.HP = HP;
+		Game.Inventory.GetItem(ID, 2);
+		Game.Inventory.UseItem(ID);
+		Assert.Equal(Healed, Game.Movement.HP);
+		Assert.Equal(1, Game.Inventory.GetItemQuantity(ID));
 	}
 
 	[Fact]
@@ -136,11 +131,11 @@ public class InventoryTests
 		Assert.Equal(0, Door.PhaseNumber);
 		Assert.Equal("It is locked. The library key must be around.", Game.Text("NoticeContent"));
 		Notice.CloseNoticeWindow();
-		Inventory.GetItem(7, 1);
+		Game.Inventory.GetItem(7, 1);
 		Picker.PickupItem();
 		Assert.Equal(1, Door.PhaseNumber);
 		Assert.Equal("The key fits.", Game.Text("NoticeContent"));
-		Assert.Equal(0, Inventory.GetItemQuantity(7));
+		Assert.Equal(0, Game.Inventory.GetItemQuantity(7));
 		Assert.False(Door.GetComponent<AudioSource>().isPlaying);
 		Picker.PickupItem();
 		Assert.True(Door.GetComponent<AudioSource>().isPlaying);

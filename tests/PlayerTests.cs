@@ -6,21 +6,6 @@ using Xunit;
 
 public class PlayerTests
 {
-	private static PlayerMovement Movement
-	{
-		get { return Game.Find<PlayerMovement>("[PlayerObject]"); }
-	}
-
-	private static PlayerShooting Gun
-	{
-		get { return Game.Find<PlayerShooting>("[PlayerObject]"); }
-	}
-
-	private static InventoryManager Inventory
-	{
-		get { return Game.Find<InventoryManager>("[PlayerObject]"); }
-	}
-
 	[Fact]
 	public void TheSticksWalkAndTurnThePlayerUnlessMovementIsOff ()
 	{
@@ -28,19 +13,19 @@ public class PlayerTests
 		Transform Model = GameObject.Find("[PlayerModel]").transform;
 		CrossPlatformInputManager.SetAxis("Vertical", 1);
 		Game.Run(1);
-		Assert.Equal(-5, Movement.transform.position.z, 1);
+		Assert.Equal(-5, Game.Movement.transform.position.z, 1);
 		Assert.Equal(-1, Model.forward.z, 3);
 		Assert.True(Model.GetComponent<Animation>().IsPlaying("Player_Walk"));
-		Assert.False(Movement.AimButton.enabled);
-		Assert.True(Movement.WalkButton.enabled);
+		Assert.False(Game.Movement.AimButton.enabled);
+		Assert.True(Game.Movement.WalkButton.enabled);
 		CrossPlatformInputManager.SetAxis("Vertical", 0);
 		Game.Face(1, 0);
 		Assert.Equal(1, Model.forward.x, 3);
-		Assert.False(Movement.WalkButton.enabled);
-		Movement.EnableMovement = false;
+		Assert.False(Game.Movement.WalkButton.enabled);
+		Game.Movement.EnableMovement = false;
 		CrossPlatformInputManager.SetAxis("Vertical", 1);
 		Game.Run(0.5f);
-		Assert.Equal(-5, Movement.transform.position.z, 1);
+		Assert.Equal(-5, Game.Movement.transform.position.z, 1);
 	}
 
 	[Fact]
@@ -49,35 +34,35 @@ public class PlayerTests
 		Game.Open("test");
 		ObjectPicker Picker = Game.Find<ObjectPicker>("[PlayerObject]");
 		Assert.Equal("Small Health Kit", Picker.Target.name);
-		Assert.True(Picker.PickButton.gameObject.activeSelf && Picker.PickButton.interactable && Movement.CursorItemObject.activeSelf);
+		Assert.True(Picker.PickButton.gameObject.activeSelf && Picker.PickButton.interactable && Game.Movement.CursorItemObject.activeSelf);
 		Game.Face(1, 1);
 		Assert.Equal("Notice Board", Picker.Target.name);
 		Assert.Equal(ObjectPicker.ObjectTypeMode.Examinable, Picker.ObjectType);
 		Game.Face(0, -1);
 		Assert.Null(Picker.Target);
-		Assert.False(Picker.PickButton.gameObject.activeSelf || Movement.CursorObject.activeSelf || Movement.CursorItemObject.activeSelf);
+		Assert.False(Picker.PickButton.gameObject.activeSelf || Game.Movement.CursorObject.activeSelf || Game.Movement.CursorItemObject.activeSelf);
 		ZombieRegular Zombie = Game.FaceZombie(-9.5f);
-		Assert.Same(Zombie.gameObject, Gun.Target);
-		Assert.True(Movement.CursorObject.activeSelf);
-		Gun.ChangeWeapon();
+		Assert.Same(Zombie.gameObject, Game.Gun.Target);
+		Assert.True(Game.Movement.CursorObject.activeSelf);
+		Game.Gun.ChangeWeapon();
 		Game.Run(Scenes.FrameLength);
-		Assert.Null(Gun.Target);
+		Assert.Null(Game.Gun.Target);
 		Assert.Same(Zombie.gameObject, Game.FaceZombie(-2.5f).gameObject);
-		Assert.Same(Zombie.gameObject, Gun.Target);
+		Assert.Same(Zombie.gameObject, Game.Gun.Target);
 	}
 
 	[Fact]
 	public void DamageStunsForHalfASecond ()
 	{
 		Game.Open("test");
-		Movement.TakeDamage(7);
-		Assert.Equal(13, Movement.HP);
+		Game.Movement.TakeDamage(7);
+		Assert.Equal(13, Game.Movement.HP);
 		Assert.True(Game.Find<AudioSource>("[MaleGrunt1]").isPlaying);
-		Assert.False(Movement.EnableMovement || Movement.EnableRotation);
+		Assert.False(Game.Movement.EnableMovement || Game.Movement.EnableRotation);
 		Game.Run(0.4f);
-		Assert.False(Movement.EnableMovement || Movement.EnableRotation);
+		Assert.False(Game.Movement.EnableMovement || Game.Movement.EnableRotation);
 		Game.Run(0.2f);
-		Assert.True(Movement.EnableMovement && Movement.EnableRotation);
+		Assert.True(Game.Movement.EnableMovement && Game.Movement.EnableRotation);
 	}
 
 	[Theory]
@@ -89,18 +74,18 @@ public class PlayerTests
 	public void HealthIsCappedAt20AndBandedByStatus (int HP, int Kept, string Status, float Green)
 	{
 		Game.Open("test");
-		Movement.HP = HP;
-		Movement.UpdateHealth();
-		Assert.Equal(Kept, Movement.HP);
-		Assert.Equal(Status, Movement.HPText.text);
-		Assert.Equal(Green, Movement.HPText.color.g);
+		Game.Movement.HP = HP;
+		Game.Movement.UpdateHealth();
+		Assert.Equal(Kept, Game.Movement.HP);
+		Assert.Equal(Status, Game.Movement.HPText.text);
+		Assert.Equal(Green, Game.Movement.HPText.color.g);
 	}
 
 	[Fact]
 	public void DeathInStoryModeGoesBackToTheMenu ()
 	{
 		Game.Open("test");
-		Movement.TakeDamage(20);
+		Game.Movement.TakeDamage(20);
 		Game.Run(Scenes.FrameLength);
 		Assert.Equal("MainMenu", SceneManager.GetActiveScene().name);
 	}
@@ -114,7 +99,7 @@ public class PlayerTests
 		dynamic Mode = GameObject.Find("[" + Map + "ModeManager]").GetComponent<MonoBehaviour>();
 		Mode.TotalPoints = 300;
 		Mode.ZombiesKilled = 2;
-		Movement.TakeDamage(20);
+		Game.Movement.TakeDamage(20);
 		Game.Run(Scenes.FrameLength);
 		Assert.Equal(0, Time.timeScale);
 		Assert.Equal("300 Points", Game.Text("TotalPoints"));
@@ -126,16 +111,16 @@ public class PlayerTests
 	{
 		Game.Open("test");
 		ZombieRegular Zombie = Game.FaceZombie(-8);
-		Gun.Shoot();
+		Game.Gun.Shoot();
 		Assert.Equal("| | |", Game.Text("BulletText"));
 		Assert.Equal(2, Zombie.HP);
 		Assert.True(Game.Find<AudioSource>("[Gun]").isPlaying);
-		Assert.False(Gun.ShootButton.interactable);
-		Gun.Shoot();
-		Assert.Equal(3, Gun.Bullets);
+		Assert.False(Game.Gun.ShootButton.interactable);
+		Game.Gun.Shoot();
+		Assert.Equal(3, Game.Gun.Bullets);
 		Game.Run(0.6f);
-		Assert.True(Gun.ShootButton.interactable);
-		Gun.Shoot();
+		Assert.True(Game.Gun.ShootButton.interactable);
+		Game.Gun.Shoot();
 		Assert.Equal(1, Zombie.HP);
 	}
 
@@ -143,24 +128,24 @@ public class PlayerTests
 	public void ReloadTakesWhatTheChargerLacksOrAllThereIs ()
 	{
 		Game.Open("test");
-		Gun.Bullets = 4;
-		Gun.ReloadGun();
-		Assert.False(Gun.ReloadTime);
-		Gun.Bullets = 1;
-		Gun.ReloadGun();
+		Game.Gun.Bullets = 4;
+		Game.Gun.ReloadGun();
+		Assert.False(Game.Gun.ReloadTime);
+		Game.Gun.Bullets = 1;
+		Game.Gun.ReloadGun();
 		Assert.Equal("[Reloading]", Game.Text("BulletText"));
 		Game.Run(1.6f);
-		Assert.Equal(4, Gun.Bullets);
+		Assert.Equal(4, Game.Gun.Bullets);
 		Assert.Equal("9", Game.Text("BulletLoadsText"));
-		Inventory.RemoveItem(1, 7);
-		Gun.Bullets = 0;
-		Gun.UpdateBullets();
-		Assert.False(Gun.ShootButton.interactable);
-		Assert.True(Gun.ReloadButton.interactable && Gun.ChangeWeaponButton.interactable);
-		Gun.Shoot();
-		Assert.True(Gun.ReloadTime);
+		Game.Inventory.RemoveItem(1, 7);
+		Game.Gun.Bullets = 0;
+		Game.Gun.UpdateBullets();
+		Assert.False(Game.Gun.ShootButton.interactable);
+		Assert.True(Game.Gun.ReloadButton.interactable && Game.Gun.ChangeWeaponButton.interactable);
+		Game.Gun.Shoot();
+		Assert.True(Game.Gun.ReloadTime);
 		Game.Run(1.6f);
-		Assert.Equal(2, Gun.Bullets);
+		Assert.Equal(2, Game.Gun.Bullets);
 		Assert.Equal("0", Game.Text("BulletLoadsText"));
 	}
 
@@ -168,22 +153,22 @@ public class PlayerTests
 	public void TheKnifeHitsWithinReachAndIsAllThatIsLeftWithoutAmmo ()
 	{
 		Game.Open("test");
-		Gun.ChangeWeapon();
-		Assert.Equal(1, Gun.GunID);
-		Assert.False(Gun.ReloadButton.interactable);
+		Game.Gun.ChangeWeapon();
+		Assert.Equal(1, Game.Gun.GunID);
+		Assert.False(Game.Gun.ReloadButton.interactable);
 		ZombieRegular Zombie = Game.FaceZombie(-2.5f);
-		Gun.DamageKnife = 2;
-		Gun.Shoot();
+		Game.Gun.DamageKnife = 2;
+		Game.Gun.Shoot();
 		Assert.Equal(1, Zombie.HP);
 		Assert.True(Game.Find<AudioSource>("[Knife]").isPlaying);
-		Gun.ChangeWeapon();
-		Assert.Equal(0, Gun.GunID);
-		Assert.Null(Gun.Target);
-		Inventory.RemoveItem(1, 12);
-		Gun.Bullets = 0;
-		Gun.UpdateBullets();
-		Assert.Equal(1, Gun.GunID);
-		Assert.False(Gun.ChangeWeaponButton.interactable);
+		Game.Gun.ChangeWeapon();
+		Assert.Equal(0, Game.Gun.GunID);
+		Assert.Null(Game.Gun.Target);
+		Game.Inventory.RemoveItem(1, 12);
+		Game.Gun.Bullets = 0;
+		Game.Gun.UpdateBullets();
+		Assert.Equal(1, Game.Gun.GunID);
+		Assert.False(Game.Gun.ChangeWeaponButton.interactable);
 	}
 
 	[Fact]
@@ -196,13 +181,13 @@ public class PlayerTests
 		Zombie.transform.position = new Vector3(0, 0, -3);
 		Game.Run(0.5f);
 		Assert.Equal(-2, Zombie.transform.position.z, 1);
-		Assert.Equal(20, Movement.HP);
+		Assert.Equal(20, Game.Movement.HP);
 		Game.Run(0.5f);
-		Assert.Equal(18, Movement.HP);
+		Assert.Equal(18, Game.Movement.HP);
 		Game.Run(0.5f);
-		Assert.Equal(18, Movement.HP);
+		Assert.Equal(18, Game.Movement.HP);
 		Game.Run(0.4f);
-		Assert.Equal(16, Movement.HP);
+		Assert.Equal(16, Game.Movement.HP);
 	}
 
 	[Fact]

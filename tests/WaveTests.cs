@@ -16,11 +16,6 @@ public class WaveTests
 		get { return Game.Find<BigZombieModeManager>("[BigZombieModeManager]"); }
 	}
 
-	private static PlayerShooting Gun
-	{
-		get { return Game.Find<PlayerShooting>("[PlayerObject]"); }
-	}
-
 	private static ZombieRegular[] Zombies
 	{
 		get { return Object.FindObjectsOfType<ZombieRegular>(); }
@@ -159,7 +154,7 @@ public class WaveTests
 		Assert.Equal("4 > 6 - $500", Game.Text("CapacityText"));
 		Assert.Equal("$600", Game.Text("PointText"));
 		Shop.UpgradeDamage();
-		Assert.Equal(2, Gun.DamageAmount);
+		Assert.Equal(2, Game.Gun.DamageAmount);
 		Assert.Equal("2 > 3 - $800", Game.Text("DamageText"));
 		Assert.False(Shop.DamageUp.interactable);
 		Assert.Equal("$200 200 Points", Game.Text("PointText") + " " + Game.Text("PointsText"));
@@ -178,7 +173,7 @@ public class WaveTests
 		Shop.UpgradeDamage();
 		Shop.UpgradeCadency();
 		Shop.UpgradeCapacity();
-		Assert.Equal("8 0.05 18", string.Join(" ", Gun.DamageAmount, Gun.Cadency, Gun.CapacityPerCharger));
+		Assert.Equal("8 0.05 18", string.Join(" ", Game.Gun.DamageAmount, Game.Gun.Cadency, Game.Gun.CapacityPerCharger));
 		Assert.Equal("Max. Level Max. Level Max. Level", string.Join(" ", Game.Text("DamageText"), Game.Text("CadencyText"), Game.Text("CapacityText")));
 		Assert.False(Shop.DamageUp.interactable || Shop.CadencyUp.interactable || Shop.CapacityUp.interactable);
 	}
@@ -188,13 +183,13 @@ public class WaveTests
 	{
 		Game.Open("Arcade");
 		Arcade.Points = 1250;
-		Gun.Bullets = 0;
+		Game.Gun.Bullets = 0;
 		Arcade.EnableShop();
 		UpgradePlayer Shop = Arcade.ShopWindow.GetComponent<UpgradePlayer>();
 		Shop.MRefillAmmo();
 		Shop.MRefillHP();
 		Assert.Equal("| | | | 35", Game.Text("BulletText") + " " + Game.Text("BulletLoadsText"));
-		Assert.Equal(1, Game.Find<InventoryManager>("[PlayerObject]").GetItemQuantity(3));
+		Assert.Equal(1, Game.Inventory.GetItemQuantity(3));
 		Assert.Equal("$0", Game.Text("PointText"));
 		Assert.False(Shop.RefillAmmo.interactable || Shop.RefillHP.interactable);
 	}
@@ -206,7 +201,7 @@ public class WaveTests
 		BigZombie.Points = 500;
 		BigZombie.EnableShop();
 		BigZombie.ShopWindow.GetComponent<UpgradePlayerBigZombie>().UpgradeCapacity();
-		Assert.Equal(6, Gun.CapacityPerCharger);
+		Assert.Equal(6, Game.Gun.CapacityPerCharger);
 		Assert.Equal("6 > 8 - $1000", Game.Text("CapacityText"));
 		Assert.Equal("$0 0 Points", Game.Text("PointText") + " " + Game.Text("PointsText"));
 	}
