@@ -104,12 +104,9 @@ namespace UnityEngine
 				Script.Started = true;
 				Script.Call("Start");
 			}
-			foreach (MonoBehaviour Script in Object.FindObjectsOfType<MonoBehaviour>().Where(Each => Each.Started))
+			foreach (MonoBehaviour Script in Object.FindObjectsOfType<MonoBehaviour>().Where(Each => Each.Started && Each.Running))
 			{
-				if (Script.Running && !Script.Destroyed)
-				{
-					Script.Call("Update");
-				}
+				Script.Call("Update");
 			}
 			foreach (NavMeshAgent Agent in Object.FindObjectsOfType<NavMeshAgent>().Where(Each => Each.enabled))
 			{
