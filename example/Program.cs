@@ -30,10 +30,7 @@ public static class Program
 					CrossPlatformInputManager.SetAxis(Words[1], float.Parse(Words[2], CultureInfo.InvariantCulture));
 					break;
 				case "wait":
-					for (int Frame = (int)Math.Round(float.Parse(Words[1], CultureInfo.InvariantCulture) / Scenes.FrameLength); Frame > 0 && Application.isPlaying; Frame--)
-					{
-						Loop.Frame(Scenes.FrameLength);
-					}
+					Scenes.Run(float.Parse(Words[1], CultureInfo.InvariantCulture));
 					break;
 				case "show":
 					Show();

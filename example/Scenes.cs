@@ -23,6 +23,17 @@ public static class Scenes
 		Loop.Frame(FrameLength);
 	}
 
+	/// <summary>
+	/// Runs frames of FrameLength for that many seconds, while the game plays.
+	/// </summary>
+	public static void Run (float Seconds)
+	{
+		for (int Frame = (int)Math.Round(Seconds / FrameLength); Frame > 0 && Application.isPlaying; Frame--)
+		{
+			Loop.Frame(FrameLength);
+		}
+	}
+
 	public static void LayOut (Scene Loaded)
 	{
 		switch (Loaded.name)

@@ -37,14 +37,6 @@ public static class Game
 		}
 	}
 
-	public static void Run (float Seconds)
-	{
-		for (int Frame = (int)Math.Round(Seconds / Scenes.FrameLength); Frame > 0; Frame--)
-		{
-			Loop.Frame(Scenes.FrameLength);
-		}
-	}
-
 	/// <summary>
 	/// Turns the player with the aim stick toward the way (x, z), and runs a frame.
 	/// </summary>
@@ -52,7 +44,7 @@ public static class Game
 	{
 		CrossPlatformInputManager.SetAxis("HorizontalCam", -x);
 		CrossPlatformInputManager.SetAxis("VerticalCam", -z);
-		Run(Scenes.FrameLength);
+		Scenes.Run(Scenes.FrameLength);
 	}
 
 	/// <summary>

@@ -39,14 +39,14 @@ public class InventoryTests
 		Assert.Null(GameObject.Find("Small Health Kit"));
 		Assert.Equal("Small Health Kit Small Health Kit 1", Slot(3).ItemName + " " + Slot(3).ItemSprite.sprite.name + " " + Game.Text("Slot3"));
 		Assert.True(Game.Find<AudioSource>("[PickupItemSound]").isPlaying);
-		Game.Run(1);
+		Scenes.Run(1);
 		Game.Face(1, 0);
 		int Amount = Picker.Target.GetComponent<ItemScript>().Amount;
 		Assert.InRange(Amount, 5, 10);
 		Picker.PickupItem();
 		Assert.Equal((12 + Amount).ToString(), Game.Text("BulletLoadsText"));
 		Assert.Null(GameObject.Find("9mm Ammo Box"));
-		Game.Run(1);
+		Scenes.Run(1);
 		Game.Face(-1, 0);
 		Picker.PickupItem();
 		Assert.Equal(1, Game.Inventory.GetItemQuantity(7));
@@ -61,7 +61,7 @@ public class InventoryTests
 		{
 			Game.Inventory.GetItem(6, 1);
 		}
-		Game.Run(Scenes.FrameLength);
+		Scenes.Run(Scenes.FrameLength);
 		Assert.False(Picker.PickButton.interactable);
 		Picker.PickupItem();
 		Assert.NotNull(GameObject.Find("Small Health Kit"));
@@ -151,9 +151,9 @@ public class InventoryTests
 		Assert.Equal("Ready to go.", Game.Text("NoticeContent"));
 		Picker.PickupItem();
 		Assert.True(Game.Find<Animation>("[FadeObject]").isPlaying);
-		Game.Run(0.9f);
+		Scenes.Run(0.9f);
 		Assert.Equal("test", SceneManager.GetActiveScene().name);
-		Game.Run(0.2f);
+		Scenes.Run(0.2f);
 		Assert.Equal("MainMenu", SceneManager.GetActiveScene().name);
 	}
 
@@ -163,7 +163,7 @@ public class InventoryTests
 		Game.Open("test");
 		Game.Face(-1, 1);
 		Picker.PickupItem();
-		Game.Run(0.5f);
+		Scenes.Run(0.5f);
 		foreach (string Page in Game.Find<BookRead>("Diary").Content)
 		{
 			Assert.Equal(Page, Game.Text("NoticeContent"));
@@ -179,16 +179,16 @@ public class InventoryTests
 		GameObject Building = GameObject.Find("Building");
 		GameObject Player = GameObject.Find("[PlayerObject]");
 		GameObject.Find("ZombieRegular").transform.position = new Vector3(0, 0, -8);
-		Game.Run(Scenes.FrameLength);
+		Scenes.Run(Scenes.FrameLength);
 		Assert.True(Building.activeSelf);
 		Player.transform.position = new Vector3(0, 0, -7);
-		Game.Run(Scenes.FrameLength);
+		Scenes.Run(Scenes.FrameLength);
 		Assert.False(Building.activeSelf);
 		Game.Find<Trigger>("BuildingTrigger").Option = true;
 		Player.transform.position = new Vector3(0, 0, 0);
-		Game.Run(Scenes.FrameLength);
+		Scenes.Run(Scenes.FrameLength);
 		Player.transform.position = new Vector3(0, 0, -7);
-		Game.Run(Scenes.FrameLength);
+		Scenes.Run(Scenes.FrameLength);
 		Assert.True(Building.activeSelf);
 	}
 }

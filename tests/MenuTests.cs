@@ -36,7 +36,7 @@ public class MenuTests
 		Assert.True(Game.Find<AudioSource>("[SOUNDBUTTON]").isPlaying);
 		Assert.Equal(1, PlayerPrefs.GetInt("StoryModeNumber"));
 		Assert.Equal(100, PlayGamesPlatform.Instance.Progress["ACHIEVEMENT_STORY_MODE_ID"]);
-		Game.Run(Scenes.FrameLength);
+		Scenes.Run(Scenes.FrameLength);
 		Assert.Equal("test", SceneManager.GetActiveScene().name);
 		Assert.NotNull(GameObject.Find("[PlayerObject]"));
 	}
@@ -56,7 +56,7 @@ public class MenuTests
 	{
 		Game.Open("MainMenu");
 		Menu.Arcade("BigZombie");
-		Game.Run(Scenes.FrameLength);
+		Scenes.Run(Scenes.FrameLength);
 		Assert.Equal("BigZombie", SceneManager.GetActiveScene().name);
 		Assert.NotNull(GameObject.Find("[BigZombieModeManager]"));
 	}
@@ -131,7 +131,7 @@ public class MenuTests
 			}
 		});
 		Game.Open("MainMenu", Address + "NewsFeed.xml");
-		Game.Run(0.2f);
+		Scenes.Run(0.2f);
 		RetrieveDataFromServer News = Game.Find<RetrieveDataFromServer>("[News]");
 		Assert.Equal(Files["/NewsFeed.xml"], File.ReadAllBytes(Application.persistentDataPath + "/News/NewsFeed.xml"));
 		Assert.Equal("News Maps Guns Team", string.Join(" ", Game.Text("Tab1Button"), Game.Text("Tab2Button"), Game.Text("Tab3Button"), Game.Text("Tab4Button")));
@@ -166,7 +166,7 @@ public class MenuTests
 		Assert.False(Pause.PauseMenuObject.activeSelf);
 		Pause.EnablePauseMenu();
 		Pause.GoBackToMenu();
-		Game.Run(Scenes.FrameLength);
+		Scenes.Run(Scenes.FrameLength);
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal("MainMenu", SceneManager.GetActiveScene().name);
 	}

@@ -12,7 +12,7 @@ public class PlayerTests
 		Game.Open("test");
 		Transform Model = GameObject.Find("[PlayerModel]").transform;
 		CrossPlatformInputManager.SetAxis("Vertical", 1);
-		Game.Run(1);
+		Scenes.Run(1);
 		Assert.Equal(-5, Game.Movement.transform.position.z, 1);
 		Assert.Equal(-1, Model.forward.z, 3);
 		Assert.True(Model.GetComponent<Animation>().IsPlaying("Player_Walk"));
@@ -24,7 +24,7 @@ public class PlayerTests
 		Assert.False(Game.Movement.WalkButton.enabled);
 		Game.Movement.EnableMovement = false;
 		CrossPlatformInputManager.SetAxis("Vertical", 1);
-		Game.Run(0.5f);
+		Scenes.Run(0.5f);
 		Assert.Equal(-5, Game.Movement.transform.position.z, 1);
 	}
 
@@ -45,7 +45,7 @@ public class PlayerTests
 		Assert.Same(Zombie.gameObject, Game.Gun.Target);
 		Assert.True(Game.Movement.CursorObject.activeSelf);
 		Game.Gun.ChangeWeapon();
-		Game.Run(Scenes.FrameLength);
+		Scenes.Run(Scenes.FrameLength);
 		Assert.Null(Game.Gun.Target);
 		Assert.Same(Zombie.gameObject, Game.FaceZombie(-2.5f).gameObject);
 		Assert.Same(Zombie.gameObject, Game.Gun.Target);
@@ -59,9 +59,9 @@ public class PlayerTests
 		Assert.Equal(13, Game.Movement.HP);
 		Assert.True(Game.Find<AudioSource>("[MaleGrunt1]").isPlaying);
 		Assert.False(Game.Movement.EnableMovement || Game.Movement.EnableRotation);
-		Game.Run(0.4f);
+		Scenes.Run(0.4f);
 		Assert.False(Game.Movement.EnableMovement || Game.Movement.EnableRotation);
-		Game.Run(0.2f);
+		Scenes.Run(0.2f);
 		Assert.True(Game.Movement.EnableMovement && Game.Movement.EnableRotation);
 	}
 
@@ -86,7 +86,7 @@ public class PlayerTests
 	{
 		Game.Open("test");
 		Game.Movement.TakeDamage(20);
-		Game.Run(Scenes.FrameLength);
+		Scenes.Run(Scenes.FrameLength);
 		Assert.Equal("MainMenu", SceneManager.GetActiveScene().name);
 	}
 
@@ -100,7 +100,7 @@ public class PlayerTests
 		Mode.TotalPoints = 300;
 		Mode.ZombiesKilled = 2;
 		Game.Movement.TakeDamage(20);
-		Game.Run(Scenes.FrameLength);
+		Scenes.Run(Scenes.FrameLength);
 		Assert.Equal(0, Time.timeScale);
 		Assert.Equal("300 Points", Game.Text("TotalPoints"));
 		Assert.Equal("2 Zombies Killed", Game.Text("ZombiesKilled"));
@@ -118,7 +118,7 @@ public class PlayerTests
 		Assert.False(Game.Gun.ShootButton.interactable);
 		Game.Gun.Shoot();
 		Assert.Equal(3, Game.Gun.Bullets);
-		Game.Run(0.6f);
+		Scenes.Run(0.6f);
 		Assert.True(Game.Gun.ShootButton.interactable);
 		Game.Gun.Shoot();
 		Assert.Equal(1, Zombie.HP);
@@ -134,7 +134,7 @@ public class PlayerTests
 		Game.Gun.Bullets = 1;
 		Game.Gun.ReloadGun();
 		Assert.Equal("[Reloading]", Game.Text("BulletText"));
-		Game.Run(1.6f);
+		Scenes.Run(1.6f);
 		Assert.Equal(4, Game.Gun.Bullets);
 		Assert.Equal("9", Game.Text("BulletLoadsText"));
 		Game.Inventory.RemoveItem(1, 7);
@@ -144,7 +144,7 @@ public class PlayerTests
 		Assert.True(Game.Gun.ReloadButton.interactable && Game.Gun.ChangeWeaponButton.interactable);
 		Game.Gun.Shoot();
 		Assert.True(Game.Gun.ReloadTime);
-		Game.Run(1.6f);
+		Scenes.Run(1.6f);
 		Assert.Equal(2, Game.Gun.Bullets);
 		Assert.Equal("0", Game.Text("BulletLoadsText"));
 	}
@@ -176,17 +176,17 @@ public class PlayerTests
 	{
 		Game.Open("test");
 		GameObject Zombie = GameObject.Find("ZombieRegular");
-		Game.Run(0.5f);
+		Scenes.Run(0.5f);
 		Assert.Equal(-20, Zombie.transform.position.z);
 		Zombie.transform.position = new Vector3(0, 0, -3);
-		Game.Run(0.5f);
+		Scenes.Run(0.5f);
 		Assert.Equal(-2, Zombie.transform.position.z, 1);
 		Assert.Equal(20, Game.Movement.HP);
-		Game.Run(0.5f);
+		Scenes.Run(0.5f);
 		Assert.Equal(18, Game.Movement.HP);
-		Game.Run(0.5f);
+		Scenes.Run(0.5f);
 		Assert.Equal(18, Game.Movement.HP);
-		Game.Run(0.4f);
+		Scenes.Run(0.4f);
 		Assert.Equal(16, Game.Movement.HP);
 	}
 
@@ -194,7 +194,7 @@ public class PlayerTests
 	public void AKilledZombieIsCountedScoredAndGone ()
 	{
 		Game.Open("Arcade");
-		Game.Run(2.1f);
+		Scenes.Run(2.1f);
 		ArcadeModeManager Mode = Game.Find<ArcadeModeManager>("[ArcadeModeManager]");
 		ZombieRegular Zombie = Object.FindObjectsOfType<ZombieRegular>()[0];
 		int Points = Mathf.FloorToInt(Zombie.HP * Zombie.GetComponent<NavMeshAgent>().speed * 25f);
@@ -202,7 +202,7 @@ public class PlayerTests
 		Assert.Equal(1, Zombie.HP);
 		Zombie.TakeDamage(0, 1);
 		Assert.Equal("ZombieRegular[Dead] 0 False False", string.Join(" ", Zombie.name, Zombie.gameObject.layer, Zombie.AttackMode, Zombie.GetComponent<NavMeshAgent>().enabled));
-		Game.Run(1.6f);
+		Scenes.Run(1.6f);
 		Assert.Equal(1, Mode.ZombiesKilled);
 		Assert.Equal("1 Zombies Left", Game.Text("ZombiesLeftText"));
 		Assert.Equal(Points + " Points", Game.Text("PointsText"));
@@ -215,7 +215,7 @@ public class PlayerTests
 		Game.Open("test");
 		ZombieRegular Zombie = Game.FaceZombie(-8);
 		Zombie.TakeDamage(0, 3);
-		Game.Run(1.6f);
+		Scenes.Run(1.6f);
 		GameObject Dropped = GameObject.Find("9mm Ammo Box(Clone)");
 		Assert.Equal(Zombie.transform.position.y - 0.35f, Dropped.transform.position.y);
 		Assert.Equal("Item", Dropped.tag);

@@ -30,16 +30,16 @@ public class WaveTests
 		dynamic Mode = GameObject.Find("[" + Map + "ModeManager]").GetComponent<MonoBehaviour>();
 		Mode.Wave = Wave;
 		GameObject.Find("[PlayerObject]").transform.position = new Vector3(0, 0, 1000);
-		Game.Run(2.1f);
+		Scenes.Run(2.1f);
 	}
 
 	[Fact]
 	public void AnArcadeWaveEndsOnceInTheShopAndTheNextFollowsItsClose ()
 	{
 		Game.Open("Arcade");
-		Game.Run(1.8f);
+		Scenes.Run(1.8f);
 		Assert.Empty(Zombies);
-		Game.Run(0.3f);
+		Scenes.Run(0.3f);
 		Assert.Equal(2, Zombies.Length);
 		Assert.All(Zombies, Zombie => Assert.Equal("ZombieRegular", Zombie.name));
 		Assert.Equal("Wave 1 2 Zombies Left", Game.Text("WaveText") + " " + Game.Text("ZombiesLeftText"));
@@ -47,16 +47,16 @@ public class WaveTests
 		{
 			Zombie.TakeDamage(0, 100);
 		}
-		Game.Run(1.6f);
+		Scenes.Run(1.6f);
 		Assert.Equal(2, Arcade.Wave);
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(Arcade.GetComponent<AudioSource>().isPlaying && Arcade.ShopWindow.activeSelf);
-		Game.Run(1);
+		Scenes.Run(1);
 		Assert.Equal(2, Arcade.Wave);
 		Arcade.DisableShop();
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(Arcade.ShopWindow.activeSelf);
-		Game.Run(2.1f);
+		Scenes.Run(2.1f);
 		Assert.Equal("Wave 2 4 Zombies Left", Game.Text("WaveText") + " " + Game.Text("ZombiesLeftText"));
 	}
 
@@ -99,9 +99,9 @@ public class WaveTests
 	{
 		Spawn("Arcade", 14);
 		Assert.Equal("8 Zombies Left", Game.Text("ZombiesLeftText"));
-		Game.Run(20);
+		Scenes.Run(20);
 		Assert.Equal("10 Zombies Left", Game.Text("ZombiesLeftText"));
-		Game.Run(19);
+		Scenes.Run(19);
 		Assert.Equal("12 Zombies Left", Game.Text("ZombiesLeftText"));
 	}
 
@@ -109,7 +109,7 @@ public class WaveTests
 	public void BigZombieWavesEndInTheShopAndReportToTheirManager ()
 	{
 		Game.Open("BigZombie");
-		Game.Run(2.1f);
+		Scenes.Run(2.1f);
 		Assert.Equal("BIG ZOMBIE Wave 1 2 Zombies Left", Game.Text("WaveText") + " " + Game.Text("ZombiesLeftText"));
 		Assert.All(Zombies, Zombie => Assert.True(Zombie.isBigZombieMode && Zombie.name == "ZombieRegular"));
 		int Points = Zombies.Sum(Zombie => Mathf.FloorToInt(Zombie.HP * Zombie.GetComponent<NavMeshAgent>().speed * 25f));
@@ -117,13 +117,13 @@ public class WaveTests
 		{
 			Zombie.TakeDamage(0, 100);
 		}
-		Game.Run(1.6f);
+		Scenes.Run(1.6f);
 		Assert.Equal(2, BigZombie.ZombiesKilled);
 		Assert.Equal(Points + " Points", Game.Text("PointsText"));
 		Assert.Equal(2, BigZombie.Wave);
 		Assert.True(BigZombie.ShopWindow.activeSelf && Time.timeScale == 0);
 		BigZombie.DisableShop();
-		Game.Run(2.1f);
+		Scenes.Run(2.1f);
 		Assert.Equal("BIG ZOMBIE Wave 2 4 Zombies Left", Game.Text("WaveText") + " " + Game.Text("ZombiesLeftText"));
 	}
 
@@ -137,7 +137,7 @@ public class WaveTests
 	{
 		Spawn("BigZombie", Wave);
 		Assert.Equal(AtOnce, Zombies.Length);
-		Game.Run(20);
+		Scenes.Run(20);
 		Assert.Equal(After20Seconds, Zombies.Length);
 	}
 
@@ -228,12 +228,12 @@ public class WaveTests
 		Game.Find<ScoreboardArcade>("[ScoreBoard]").SetScoreboard(0, 0);
 		Game.Find<ScoreboardArcade>("[ScoreBoard]").ResetLevel();
 		Assert.Equal(1, Time.timeScale);
-		Game.Run(0.6f);
+		Scenes.Run(0.6f);
 		Assert.Equal("BigZombie", SceneManager.GetActiveScene().name);
 		Assert.False(Game.Find<ScoreboardArcade>("[ScoreBoard]").ScoreBoardObject.activeSelf);
 		Game.Find<ScoreboardArcade>("[ScoreBoard]").SetScoreboard(0, 0);
 		Game.Find<ScoreboardArcade>("[ScoreBoard]").GoBackToMenu();
-		Game.Run(0.6f);
+		Scenes.Run(0.6f);
 		Assert.Equal("MainMenu", SceneManager.GetActiveScene().name);
 		Assert.Equal(1, Time.timeScale);
 	}
