@@ -61,7 +61,7 @@ public class ObjectPicker : MonoBehaviour {
 				if (GetComponent<InventoryManager>().IsThereAvailableSlot) {
 					GameObject.Find ("[PickupItemSound]").GetComponent<AudioSource> ().Play ();
 					GetComponent<InventoryManager>().GetItem (Target.GetComponent<ItemScript>().ItemID, 1); //If there's an empty slot, add it.
-					GameObject.Find("[PlayerObject]").GetComponent<PlayerMovement>().CursorItemObject.SetActive(true);
+					GameObject.Find("[PlayerObject]").GetComponent<PlayerMovement>().CursorItemObject.SetActive(false);
 					Target.SetActive(false);
 					Destroy (Target);
 					// Target is cleared here so the button hides at once, before the next raycast

@@ -199,8 +199,9 @@ public class PlayerMovement : MonoBehaviour
 
 	public void DisableMovement (float Seconds) {
 		EnableMovement = false;
-		// Each call starts its own timer, so an earlier timer can re-enable movement before a
-		// later one ends.
+		// A new call replaces the running timer, so an earlier timer cannot re-enable movement
+		// before a later one ends.
+		StopCoroutine ("DisableMovementAction");
 		StartCoroutine ("DisableMovementAction",  Seconds);
 	}
 
@@ -211,6 +212,7 @@ public class PlayerMovement : MonoBehaviour
 
 	public void DisableRotation (float Seconds) {
 		EnableRotation = false;
+		StopCoroutine ("DisableRotationAction");
 		StartCoroutine ("DisableRotationAction",  Seconds);
 	}
 	

@@ -14,7 +14,7 @@ namespace UnityEngine
 
 		public void StartCoroutine (IEnumerator routine)
 		{
-			Loop.Begin(this, routine);
+			Loop.Begin(this, routine, null);
 		}
 
 		public void StartCoroutine (string methodName)
@@ -24,7 +24,15 @@ namespace UnityEngine
 
 		public void StartCoroutine (string methodName, object value)
 		{
-			StartCoroutine((IEnumerator)Call(methodName, value == null ? new object[0] : new object[] { value }));
+			Loop.Begin(this, (IEnumerator)Call(methodName, value == null ? new object[0] : new object[] { value }), methodName);
+		}
+
+		/// <summary>
+		/// Stops every coroutine of this behaviour that StartCoroutine began by that method's name.
+		/// </summary>
+		public void StopCoroutine (string methodName)
+		{
+			Loop.End(this, methodName);
 		}
 
 		internal object Call (string MethodName, params object[] Arguments)
@@ -75,6 +83,7 @@ namespace UnityEngine
 		{
 			public MonoBehaviour Owner;
 			public IEnumerator Body;
+			public string Name;
 			public int Born;
 			public float Waited;
 		}
@@ -83,12 +92,17 @@ namespace UnityEngine
 		private static HashSet<(Collider, Collider)> Touching = new HashSet<(Collider, Collider)>();
 		private static int FrameNumber;
 
-		internal static void Begin (MonoBehaviour Owner, IEnumerator Body)
+		internal static void Begin (MonoBehaviour Owner, IEnumerator Body, string Name)
 		{
 			if (Body.MoveNext())
 			{
-				Routines.Add(new Routine { Owner = Owner, Body = Body, Born = FrameNumber });
+				Routines.Add(new Routine { Owner = Owner, Body = Body, Name = Name, Born = FrameNumber });
 			}
+		}
+
+		internal static void End (MonoBehaviour Owner, string Name)
+		{
+			Routines.RemoveAll(Each => Each.Owner == Owner && Each.Name == Name);
 		}
 
 		public static void Frame (float seconds)
@@ -141,7 +155,7 @@ namespace UnityEngine
 
 		private static void Step (Routine Each)
 		{
-			if (!Each.Owner.gameObject.activeInHierarchy)
+			if (!Routines.Contains(Each) || !Each.Owner.gameObject.activeInHierarchy)
 			{
 				Routines.Remove(Each);
 				return;
