@@ -202,7 +202,7 @@ public class ZombieRegular : MonoBehaviour
 			PlayerPrefs.SetInt("ZombieKillsTotal", 1);
 			if (InitMenu.IsConnectedToGooglePlay == true)
 			{
-				Social.ReportScore (PlayerPrefs.GetInt("ZombieKillsTotal"), "LEADERBOARD_ZOMBIE_KILLS_ID", success => { });
+				Social.ReportScore (PlayerPrefs.GetInt("ZombieKillsTotal"), UndeadThreatResources.leaderboard_zombie_kills, success => { });
 			}
 		}
 		else if (PlayerPrefs.GetInt("ZombieKillsTotal") != 0)
@@ -210,7 +210,7 @@ public class ZombieRegular : MonoBehaviour
 			PlayerPrefs.SetInt("ZombieKillsTotal", (PlayerPrefs.GetInt("ZombieKillsTotal") + 1));
 			if (InitMenu.IsConnectedToGooglePlay == true)
 			{
-				Social.ReportScore (PlayerPrefs.GetInt("ZombieKillsTotal"), "LEADERBOARD_ZOMBIE_KILLS_ID", success => { });
+				Social.ReportScore (PlayerPrefs.GetInt("ZombieKillsTotal"), UndeadThreatResources.leaderboard_zombie_kills, success => { });
 			}
 		}
 		//Achievements Check
