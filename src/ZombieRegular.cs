@@ -72,14 +72,14 @@ public class ZombieRegular : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Only GunID 0 lowers HP; any other id leaves HP unchanged but still runs the death and
+	/// Only WeaponID 0 lowers HP; any other id leaves HP unchanged but still runs the death and
 	/// retarget checks.
 	/// </summary>
-	public void TakeDamage (int GunID, int Damage)
+	public void TakeDamage (int WeaponID, int Damage)
 	{
-		switch (GunID)
+		switch (WeaponID)
 		{
-		case 0: // Knife
+		case 0:
 			this.GetComponent<Animation>().Play("Zombie_Damage");
 			PlayZombieSound("Damage");
 			HP -= Damage;
