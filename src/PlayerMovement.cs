@@ -55,8 +55,8 @@ public class PlayerMovement : MonoBehaviour
 		
 		// Atan2 of the negated stick axes gives a yaw angle in radians; the negation matches the
 		// flipped Translate below. A stick pushed fully to +Horizontal gives -90 degrees.
-		var Horizontal = Mathf.Atan2 (-CrossPlatformInputManager.GetAxis ("HorizontalCam"), -CrossPlatformInputManager.GetAxis ("VerticalCam"));
-		var Vertical = Mathf.Atan2 (-CrossPlatformInputManager.GetAxis ("Horizontal"), -CrossPlatformInputManager.GetAxis ("Vertical"));
+		var AimAngle = Mathf.Atan2 (-CrossPlatformInputManager.GetAxis ("HorizontalCam"), -CrossPlatformInputManager.GetAxis ("VerticalCam"));
+		var WalkAngle = Mathf.Atan2 (-CrossPlatformInputManager.GetAxis ("Horizontal"), -CrossPlatformInputManager.GetAxis ("Vertical"));
 		// Distance scales with deltaTime, so speed stays the same at any frame rate.
 		var MovePosHor = -CrossPlatformInputManager.GetAxis ("Horizontal") * Time.deltaTime * MoveSpeed;
 		var MovePosVer = -CrossPlatformInputManager.GetAxis ("Vertical") * Time.deltaTime * MoveSpeed;
@@ -71,7 +71,7 @@ public class PlayerMovement : MonoBehaviour
 			//Normal Walking Move
 			AimButton.enabled = false;
 			if (EnableRotation) {
-				ModelRot.rotation = Quaternion.Euler (0, Vertical * Mathf.Rad2Deg, 0);
+				ModelRot.rotation = Quaternion.Euler (0, WalkAngle * Mathf.Rad2Deg, 0);
 			}
 			if (!GetComponent<AudioSource> ().isPlaying) {
 				GetComponent<AudioSource> ().Play ();
@@ -104,7 +104,7 @@ public class PlayerMovement : MonoBehaviour
 		if ((CrossPlatformInputManager.GetAxis ("HorizontalCam") != 0) || (CrossPlatformInputManager.GetAxis ("VerticalCam") != 0)) {
 			//Aim Mode
 			if (EnableRotation) {
-				ModelRot.rotation = Quaternion.Euler (0, Horizontal * Mathf.Rad2Deg, 0);
+				ModelRot.rotation = Quaternion.Euler (0, AimAngle * Mathf.Rad2Deg, 0);
 			}
 			WalkButton.enabled = false;
 		} else {
