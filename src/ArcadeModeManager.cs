@@ -100,17 +100,17 @@ public class ArcadeModeManager : MonoBehaviour {
 
 		} else if (Wave == 5 || Wave == 10 || Wave == 15 || Wave == 20 || Wave == 25) {
 			WaveText.text = "FAST ZOMBIE Wave " + Wave.ToString ();
-			for (int o = GameObject.FindGameObjectsWithTag ("SpawnerFast").Length; o >= 0; o--) {
-				if (o != 0) {
-					Spawners [o - 1].GetComponent<SpawnZoneFast> ().Spawn (Wave);
+			for (int i = GameObject.FindGameObjectsWithTag ("SpawnerFast").Length; i >= 0; i--) {
+				if (i != 0) {
+					Spawners [i - 1].GetComponent<SpawnZoneFast> ().Spawn (Wave);
 				}
 			}
 			ZombiesLeftText.text = ZombiesLeft.ToString () + " Zombies Left";
 		} else if (Wave == 8 || Wave == 13 || Wave == 18 || Wave == 22 || Wave == 27) {
 			WaveText.text = "BIG ZOMBIE Wave " + Wave.ToString ();
-			for (int o = GameObject.FindGameObjectsWithTag ("SpawnerResistant").Length; o >= 0; o--) {
-				if (o != 0) {
-					Spawners [o - 1].GetComponent<SpawnZoneResistant> ().Spawn (Wave);
+			for (int i = GameObject.FindGameObjectsWithTag ("SpawnerResistant").Length; i >= 0; i--) {
+				if (i != 0) {
+					Spawners [i - 1].GetComponent<SpawnZoneResistant> ().Spawn (Wave);
 				}
 			}
 			ZombiesLeftText.text = ZombiesLeft.ToString () + " Zombies Left";

@@ -93,11 +93,11 @@ public class BigZombieModeManager : MonoBehaviour
         WaveText.text = "BIG ZOMBIE Wave " + Wave.ToString();
         // The loop counts from the tag count down to 0 and skips 0, so it calls Spawners[count -
         // 1] down to Spawners[0] once each. With 3 spawners it calls indices 2, 1 and 0.
-        for (int Loop = GameObject.FindGameObjectsWithTag("SpawnerResistant").Length; Loop >= 0; Loop--)
+        for (int i = GameObject.FindGameObjectsWithTag("SpawnerResistant").Length; i >= 0; i--)
         {
-            if (Loop != 0)
+            if (i != 0)
             {
-                Spawners[Loop - 1].GetComponent<SpawnZoneResistant>().SpawnBigZombie(Wave);
+                Spawners[i - 1].GetComponent<SpawnZoneResistant>().SpawnBigZombie(Wave);
             }
         }
 
