@@ -24,13 +24,13 @@ public class InventoryManager : MonoBehaviour
 	/// Sums every slot holding this ID, since one item can be split across several stacks.
 	/// </summary>
 	public int GetItemQuantity(int ID){ //To decide the item count from item ID
-		int temp = 0;
+		int Total = 0;
 		for (int i = 0; i <= 7; i++) {
 			if(InventorySlots[i] == ID){
-				temp += SlotGameObject[i].GetComponent<ItemProperties>().Quantity;
+				Total += SlotGameObject[i].GetComponent<ItemProperties>().Quantity;
 			}
 		}
-		return temp;
+		return Total;
 	}
 
 	/// <summary>
@@ -53,7 +53,6 @@ public class InventoryManager : MonoBehaviour
 					RemoveItem(ID, QuantityToRemove - temp); //Remove the remaining
 				} else if(QuantityToRemove == SlotGameObject[i].GetComponent<ItemProperties>().Quantity){
 					SlotGameObject[i].GetComponent<ItemProperties>().ItemName = "Empty";
-					int temp = SlotGameObject[i].GetComponent<ItemProperties>().Quantity;
 					SlotGameObject[i].GetComponent<ItemProperties>().Quantity = 0;
 					SlotGameObject[i].GetComponent<ItemProperties>().ItemDescription = "Empty";
 					SlotGameObject[i].GetComponent<ItemProperties>().ItemSprite.sprite = null;
