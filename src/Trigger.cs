@@ -25,15 +25,12 @@ public class Trigger : MonoBehaviour {
 	/// An Option of false hides AffectedObject and an Option of true shows it.
 	/// </summary>
 	void BuildingDissappearTrigger (bool EnableOrDisable) {
-		bool Enable = true;
 		switch (EnableOrDisable) {
 		case false:
 			AffectedObject.SetActive (false);
 			break;
 		case true:
-			if (EnableOrDisable == Enable) {
-				AffectedObject.SetActive (true);
-			}
+			AffectedObject.SetActive (true);
 			break;
 		}
 	}
