@@ -49,16 +49,16 @@ public class RetrieveDataFromServer : MonoBehaviour {
 		PathToD = Application.persistentDataPath;
 
 		// An old feed file is removed first so the parse below only reads this launch's download.
-		if (!Directory.Exists(@"" + PathToD + @"/News"))
+		if (!Directory.Exists(PathToD + @"/News"))
 		{
-			Directory.CreateDirectory(@"" + PathToD + @"/News");
+			Directory.CreateDirectory(PathToD + @"/News");
 		}
 		else
 		{
 			
-			if (File.Exists(@"" + PathToD + @"/News/NewsFeed.xml"))
+			if (File.Exists(PathToD + @"/News/NewsFeed.xml"))
 			{
-				File.Delete(@"" + PathToD + @"/News/NewsFeed.xml");
+				File.Delete(PathToD + @"/News/NewsFeed.xml");
 			}
 		}
 		StartCoroutine("NewsFeedDownload");
@@ -123,7 +123,7 @@ public class RetrieveDataFromServer : MonoBehaviour {
 	private void UpdateNewsFeed ()
 	{
 		//Open File
-		XDocument xmlFile = XDocument.Load(@"" + PathToD + @"/News/NewsFeed.xml");
+		XDocument xmlFile = XDocument.Load(PathToD + @"/News/NewsFeed.xml");
 		
 		//Reading XML
 		//First Child
@@ -181,33 +181,33 @@ public class RetrieveDataFromServer : MonoBehaviour {
 	private IEnumerator DownloadImages ()
 	{
 		//Deleting Images
-		if (File.Exists(@"" + PathToD + @"/News/image1.png"))
+		if (File.Exists(PathToD + @"/News/image1.png"))
 		{
-			File.Delete(@"" + PathToD + @"/News/image1.png");
+			File.Delete(PathToD + @"/News/image1.png");
 		}
-		if (File.Exists(@"" + PathToD + @"/News/image2.png"))
+		if (File.Exists(PathToD + @"/News/image2.png"))
 		{
-			File.Delete(@"" + PathToD + @"/News/image2.png");
-		}
-		
-		if (File.Exists(@"" + PathToD + @"/News/image3.png"))
-		{
-			File.Delete(@"" + PathToD + @"/News/image3.png");
+			File.Delete(PathToD + @"/News/image2.png");
 		}
 		
-		if (File.Exists(@"" + PathToD + @"/News/image4.png"))
+		if (File.Exists(PathToD + @"/News/image3.png"))
 		{
-			File.Delete(@"" + PathToD + @"/News/image4.png");
+			File.Delete(PathToD + @"/News/image3.png");
+		}
+		
+		if (File.Exists(PathToD + @"/News/image4.png"))
+		{
+			File.Delete(PathToD + @"/News/image4.png");
 		}
 		
 		//Download Images
-		WWW www2 = new WWW(NewsFeedImage[2].ToString());
+		WWW www2 = new WWW(NewsFeedImage[2]);
 		yield return www2;
 		
-		WWW www3 = new WWW(NewsFeedImage[3].ToString());
+		WWW www3 = new WWW(NewsFeedImage[3]);
 		yield return www3;
 		
-		WWW www4 = new WWW(NewsFeedImage[4].ToString());
+		WWW www4 = new WWW(NewsFeedImage[4]);
 		yield return www4;
 		
 		//Tab2
