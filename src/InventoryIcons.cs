@@ -12,7 +12,7 @@ public class InventoryIcons : MonoBehaviour {
 	{
 		// Ids 0, 1, 5, 6 and 7 open no use window, so only the health kits, ids 2 to 4, can be
 		// used here.
-		if (ID != 0 & ID != 1 & ID != 5 && ID != 6 && ID != 7)
+		if (ID != 0 && ID != 1 && ID != 5 && ID != 6 && ID != 7)
 		{
 			ItemToUse.text = ItemList.ItemNames[ID];
 			ItemIcon.sprite = GameObject.Find("[PlayerObject]").GetComponent<ItemList>().ItemIcons[ID];
