@@ -86,7 +86,7 @@ public class PlayerShooting : MonoBehaviour {
 		
 		// This check runs after the gun block, so a forced switch to the knife above also gets the
 		// knife button states in the same call.
-		if (GunID == 1 || GunID == 1 && ChangeWeaponButton.interactable == false) {
+		if (GunID == 1) {
 			ShootButton.interactable = true;
 			ReloadButton.interactable = false;
 			if (Bullets > 0 || GetComponent<InventoryManager>().GetItemQuantity(1) > 0) {
