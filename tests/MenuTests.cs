@@ -66,7 +66,7 @@ public class MenuTests
 	{
 		Game.Open("MainMenu");
 		Menu.StoryMode();
-		Social.ReportScore(40, "LEADERBOARD_ZOMBIE_KILLS_ID", Success => { });
+		Social.ReportScore(40, UndeadThreatResources.leaderboard_zombie_kills, Success => { });
 		TextWriter Before = Console.Out;
 		StringWriter Screen = new StringWriter();
 		Console.SetOut(Screen);

@@ -235,7 +235,7 @@ public class PlayerTests
 			PlayerPrefs.SetInt("ZombieKillsTotal", Milestone - 1);
 			Kill();
 			Assert.Equal(Milestone, PlayerPrefs.GetInt("ZombieKillsTotal"));
-			Assert.Equal(Milestone, PlayGamesPlatform.Instance.Scores["LEADERBOARD_ZOMBIE_KILLS_ID"]);
+			Assert.Equal(Milestone, PlayGamesPlatform.Instance.Scores[UndeadThreatResources.leaderboard_zombie_kills]);
 			Assert.Equal(100, PlayGamesPlatform.Instance.Progress[Milestone == 1 ? "ACHIEVEMENT_FIRST_KILL_ID" : "ACHIEVEMENT_" + Milestone + "_KILLS_ID"]);
 		}
 		Kill();
